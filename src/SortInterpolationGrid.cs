@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace CyroTo
+{
+	/// <summary>
+	/// Reads grid lines as "x y x' y'", sorts them, and writes each line with its differences x'-x
+	/// and y'-y added as columns five and six.
+	/// </summary>
+	class SortInterpolationGrid
+	{
+		class Line
+		{				
+			public string line;
+			public decimal x, y, x_, y_, diffX, diffY;
+
+			public Line(string line)
+			{
+				string[] s = line.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
+				this.line = line;
+				// decimal.Parse here uses the current culture, unlike the invariant culture used
+				// elsewhere.
+				this.x = decimal.Parse(s[0]);
+				this.y = decimal.Parse(s[1]);
+				this.x_ = decimal.Parse(s[2]);
+				this.y_ = decimal.Parse(s[3]);
+				this.diffX = this.x_ - this.x;
+				this.diffY = this.y_ - this.y;
+			}
+
+			public static bool operator ==(Line first, Line second)
+			{
+				return first.x == second.x && first.y == second.y;
+			}
+
+			public static bool operator !=(Line first, Line second)
+			{
+				return !(first == second);
+			}
+			
+			public static bool operator <(Line first, Line second)
+			{
+				if (first.x < second.x)
+					return true;
+				else if (first.x == second.x)
+					return first.y < second.y;
+				else
+					return false;
+			}
+			public static bool operator >(Line first, Line second)
+			{
+				if (first.x > second.x)
+					return true;
+				else if (first.x == second.x)
+					return first.y > second.y;
+				else
+					return false;
+			}
+			
+			public override bool Equals(object obj)
+			{
+				Line s = (Line)obj;
+				return (s.x == this.x && s.y == this.y);
+			}
+
+			public override int  GetHashCode()
+			{
+				return base.GetHashCode();
+			}
+			public override string ToString()
+			{
+				return x.ToString() + " " + y.ToString() + " " + 
+					x_.ToString() + " " + y_.ToString() + " " + 
+						diffX.ToString() + " " + diffY.ToString();
+			}
+		}
+		
+		public SortInterpolationGrid(string input, string output)
+		{
+			StreamReader reader = new StreamReader(input);
+			string loop; List<Line> lines = new List<Line>();
+			while ((loop = reader.ReadLine()) != null)
+			{
+				lines.Add(new Line(loop));
+			}
+			reader.Close();
+
+			// Index 0 never takes part in the compare-and-swap, so the first input line stays
+			// first in the output.
+			for (int i = 1; i < lines.Count; i++)
+				for (int j = 1; j < lines.Count - i; j++)
+					if (lines[j] < lines[i])
+						swap(lines, j, i);
+
+			StreamWriter writer = new StreamWriter(output);
+			foreach (Line l in lines)
+			{
+				writer.WriteLine(l.ToString());
+			}
+			writer.Flush();
+			writer.Close();
+		}
+
+		private void swap(List<Line> buffer, int ind_, int ind__)
+		{
+			Line temp = buffer[ind_];
+			buffer[ind_] = buffer[ind__];
+			buffer[ind__] = temp;
+		}
+	}
+}
