@@ -33,11 +33,12 @@ namespace CyroTo
 		
 		public GridPosition(string[] param)
 		{
-			// Expects at least six numbers, parsed with the current culture; a missing field
-			// throws IndexOutOfRangeException.
-			STK03 = new Coord(decimal.Parse(param[0]), decimal.Parse(param[1]));
-			STK = new Coord(decimal.Parse(param[2]), decimal.Parse(param[3]));
-			DIFF = new Coord(decimal.Parse(param[4]), decimal.Parse(param[5]));
+			// Expects at least six numbers, parsed with the invariant culture ('.' decimals); a
+			// missing field throws IndexOutOfRangeException.
+			System.Globalization.CultureInfo inv = System.Globalization.CultureInfo.InvariantCulture;
+			STK03 = new Coord(decimal.Parse(param[0], inv), decimal.Parse(param[1], inv));
+			STK = new Coord(decimal.Parse(param[2], inv), decimal.Parse(param[3], inv));
+			DIFF = new Coord(decimal.Parse(param[4], inv), decimal.Parse(param[5], inv));
 		}
 
         public GridPosition() { }
