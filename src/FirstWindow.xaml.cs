@@ -96,9 +96,9 @@ namespace CyroTo
             else dlg.SelectedPath = Helpers.folderPath(inputPath);
             System.Windows.Forms.DialogResult result = dlg.ShowDialog();
 
-            // The dialog result is not checked. On cancel, SelectedPath keeps the preset, so the
-            // output becomes the input folder or the current directory.
-            outputPath = dlg.SelectedPath;
+            // Only OK changes the output folder; on cancel the folder chosen before stays.
+            if (result == System.Windows.Forms.DialogResult.OK)
+                outputPath = dlg.SelectedPath;
 
             FileChooserOutput.Text = Helpers.shorthandPath(outputPath, 2);
         }
