@@ -101,10 +101,10 @@ namespace CyroTo
 						maxDiff = tempDiff;
 					der += tempDiff;
 					count++;
-                    // Buckets by difference rounded to centimetres: 0.01, 0.02, and everything
-                    // else. A difference under 0.005 rounds to 0 and falls into the last bucket.
+                    // Buckets by difference rounded to centimetres: 0.01 or less (a difference
+                    // under 0.005 rounds to 0 and counts here), 0.02, and everything else.
                     decimal test = decimal.Round(tempDiff, 2);
-                    if (test == 0.01M)
+                    if (test <= 0.01M)
                         values[0] = values[0] + 1;
                     else if (test == 0.02M)
                     {
