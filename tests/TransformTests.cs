@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -24,11 +23,12 @@ namespace CyroTo
         [Fact]
         public void TransformsAFileAndBack()
         {
-            string[] output = Transform(new[] {
+            string[] input = {
                 "&V 1 2 3.5",
                 "15 1277300.00 576200.00 1",
                 "16  576200.00  1277300.00",
-                "17 1279000.00 575000.00" }, true, out List<int> errors);
+                "17 1279000.00 575000.00" };
+            string[] output = Transform(input, true, out List<int> errors);
 
             // DIFF at (1277300, 576200) from the nodes of cell [1277000, 1278000] x [576000, 577000]:
             // X 0.56*0.14 + 0.24*0.10 + 0.14*0.24 + 0.06*0.20 = 0.148,
@@ -41,11 +41,7 @@ namespace CyroTo
             Assert.Equal(new List<int> { 4 }, errors);
 
             string[] back = Transform(output, false, out errors);
-            Assert.Equal(new[] {
-                "&V 1 2 3.5",
-                "15 1277300.00 576200.00 1",
-                "16  576200.00  1277300.00",
-                "17 1279000.00 575000.00" }, back);
+            Assert.Equal(input, back);
             Assert.Equal(new List<int> { 4 }, errors);
         }
 
