@@ -28,15 +28,16 @@ namespace CyroTo
         /// </summary>
         public InterpolationGrid(string path)
         {
-            StreamReader file = new StreamReader(path);
-            string input;
-            while ((input = file.ReadLine()) != null)
+            using (StreamReader file = new StreamReader(path))
             {
-                string[] param = input.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                GridPosition gp = new GridPosition(param);
-                ig.Add(gp);
+                string input;
+                while ((input = file.ReadLine()) != null)
+                {
+                    string[] param = input.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                    GridPosition gp = new GridPosition(param);
+                    ig.Add(gp);
+                }
             }
-            file.Close();
         }
 
         public InterpolationGrid()
@@ -157,10 +158,10 @@ namespace CyroTo
             if (!isY && !isX) 
                 return null;
 
-            // The X correction is scaled by where coord lies between the two nodes found along X;
+            // The X correction runs linearly through the DIFFs of the two nodes found along X;
             // with no pair along X, the DIFF of the upper node is taken as it is.
-            decimal valY = isY ? right.DIFF.X * (coord.X - left.STK03.X) / (right.STK03.X - left.STK03.X) : up.DIFF.X;
-            decimal valX = isX ? up.DIFF.Y * (coord.Y - down.STK03.Y) / (up.STK03.Y - down.STK03.Y) : right.DIFF.Y;
+            decimal valY = isY ? left.DIFF.X + (right.DIFF.X - left.DIFF.X) * (coord.X - left.STK03.X) / (right.STK03.X - left.STK03.X) : up.DIFF.X;
+            decimal valX = isX ? down.DIFF.Y + (up.DIFF.Y - down.DIFF.Y) * (coord.Y - down.STK03.Y) / (up.STK03.Y - down.STK03.Y) : right.DIFF.Y;
 
             return new Coord(valY, valX);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace CyroTo
@@ -19,12 +20,11 @@ namespace CyroTo
 			{
 				string[] s = line.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
 				this.line = line;
-				// decimal.Parse here uses the current culture, unlike the invariant culture used
-				// elsewhere.
-				this.x = decimal.Parse(s[0]);
-				this.y = decimal.Parse(s[1]);
-				this.x_ = decimal.Parse(s[2]);
-				this.y_ = decimal.Parse(s[3]);
+				// Parsed with the invariant culture ('.' decimals), as the grid is read elsewhere.
+				this.x = decimal.Parse(s[0], CultureInfo.InvariantCulture);
+				this.y = decimal.Parse(s[1], CultureInfo.InvariantCulture);
+				this.x_ = decimal.Parse(s[2], CultureInfo.InvariantCulture);
+				this.y_ = decimal.Parse(s[3], CultureInfo.InvariantCulture);
 				this.diffX = this.x_ - this.x;
 				this.diffY = this.y_ - this.y;
 			}
@@ -70,28 +70,28 @@ namespace CyroTo
 			}
 			public override string ToString()
 			{
-				return x.ToString() + " " + y.ToString() + " " + 
-					x_.ToString() + " " + y_.ToString() + " " + 
-						diffX.ToString() + " " + diffY.ToString();
+				return x.ToString(CultureInfo.InvariantCulture) + " " + y.ToString(CultureInfo.InvariantCulture) + " " + 
+					x_.ToString(CultureInfo.InvariantCulture) + " " + y_.ToString(CultureInfo.InvariantCulture) + " " + 
+						diffX.ToString(CultureInfo.InvariantCulture) + " " + diffY.ToString(CultureInfo.InvariantCulture);
 			}
 		}
 		
 		public SortInterpolationGrid(string input, string output)
 		{
-			StreamReader reader = new StreamReader(input);
 			string loop; List<Line> lines = new List<Line>();
-			while ((loop = reader.ReadLine()) != null)
+			using (StreamReader reader = new StreamReader(input))
 			{
-				lines.Add(new Line(loop));
+				while ((loop = reader.ReadLine()) != null)
+				{
+					lines.Add(new Line(loop));
+				}
 			}
-			reader.Close();
 
-			// Index 0 never takes part in the compare-and-swap, so the first input line stays
-			// first in the output.
+			// Bubble sort into descending order, the order InterpolationGrid.FindCoord expects.
 			for (int i = 1; i < lines.Count; i++)
-				for (int j = 1; j < lines.Count - i; j++)
-					if (lines[j] < lines[i])
-						swap(lines, j, i);
+				for (int j = 0; j < lines.Count - i; j++)
+					if (lines[j] < lines[j + 1])
+						swap(lines, j, j + 1);
 
 			StreamWriter writer = new StreamWriter(output);
 			foreach (Line l in lines)

@@ -86,5 +86,45 @@ namespace CyroTo
                 Thread.CurrentThread.CurrentCulture = before;
             }
         }
+
+        [Fact]
+        public void SortsAGridFileUnderASlovakCulture()
+        {
+            string folder = Directory.CreateTempSubdirectory().FullName;
+            string input = Path.Combine(folder, "grid4.txt"), output = Path.Combine(folder, "grid.txt");
+            File.WriteAllLines(input, new[] {
+                "1277000.00 576000.00 1277000.14 575999.94",
+                "1279000.00 575000.00 1279000.00 575000.00",
+                "1278000.00 577000.00 1278000.20 576999.88",
+                "1279000.00 576000.00 1279000.00 576000.00" });
+            CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("sk-SK");
+            try
+            {
+                new SortInterpolationGrid(input, output);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+
+            // Descending, as InterpolationGrid.FindCoord reads it.
+            Assert.Equal(new[] {
+                "1279000.00 576000.00 1279000.00 576000.00 0.00 0.00",
+                "1279000.00 575000.00 1279000.00 575000.00 0.00 0.00",
+                "1278000.00 577000.00 1278000.20 576999.88 0.20 -0.12",
+                "1277000.00 576000.00 1277000.14 575999.94 0.14 -0.06" }, File.ReadAllLines(output));
+            Assert.Equal(new Coord(0.20M, -0.12M), new InterpolationGrid(output).FindCoord(new Coord(1278000, 577000)).DIFF);
+        }
+
+        [Fact]
+        public void ExtrapolatesThroughBothNodesFound()
+        {
+            InterpolationGrid ig = new InterpolationGrid();
+            // Along X through (1279000, 576000) DIFF 0.00 and (1278000, 576000) DIFF 0.10; Y from the nearer node.
+            Assert.Equal(new Coord(-0.10M, 0.00M), ig.ExtrapolationDifferent(new Coord(1280000, 576000)));
+            // Along Y through (1277000, 578000) DIFF -0.20 and (1277000, 577000) DIFF -0.16; X from the nearer node.
+            Assert.Equal(new Coord(0.22M, -0.24M), ig.ExtrapolationDifferent(new Coord(1277000, 579000)));
+        }
     }
 }
