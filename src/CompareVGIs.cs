@@ -58,17 +58,18 @@ namespace CyroTo
             values = new List<int>(3);
             for (int i = 0; i <= 2; i++)
                 values.Add(0);
-			StreamReader firstFile = new StreamReader(firstPath);
-			StreamReader secondFile = new StreamReader(secondPath);
-
-			string first, second;
-			while ((first = firstFile.ReadLine()) != null &&
-			       (second = secondFile.ReadLine()) != null)
+			using (StreamReader firstFile = new StreamReader(firstPath))
+			using (StreamReader secondFile = new StreamReader(secondPath))
 			{
-				line++;
-				string[] res = first.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
-				string[] res2 = second.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
-				odchylka(res, res2);
+				string first, second;
+				while ((first = firstFile.ReadLine()) != null &&
+				       (second = secondFile.ReadLine()) != null)
+				{
+					line++;
+					string[] res = first.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
+					string[] res2 = second.Split(new char[] {' '}, StringSplitOptions.RemoveEmptyEntries);
+					odchylka(res, res2);
+				}
 			}
             // Writes the line numbers with 2 cm differences and those with larger ones to fixed
             // file names in the working directory.
@@ -83,7 +84,7 @@ namespace CyroTo
 				return;
 			for (int i = 0; i < line1.Length; i++)
 			{
-				if (!(line1[i].Contains('.') || line2[i].Contains(',')))
+				if (!(line1[i].Contains('.') || line2[i].Contains('.')))
 					continue; 
 				
 				decimal PARAM1_OUT;
