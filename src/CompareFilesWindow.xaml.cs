@@ -69,6 +69,8 @@ namespace CyroTo
             workerTransform.DoWork += worker_DoWork;
 
             progressBar.Visibility = Visibility.Visible;
+            // No second run starts until this one completes.
+            button3.IsEnabled = false;
             workerTransform.RunWorkerAsync();
 
 
@@ -112,6 +114,10 @@ namespace CyroTo
             dataGrid.ItemsSource = resultData;
 
             progressBar.Visibility = Visibility.Hidden;
+            button3.IsEnabled = true;
+            // A pair that throws stops the run, and the grid shows only the pairs before it.
+            if (e.Error != null)
+                MessageBox.Show("Porovnanie sa prerušilo: " + e.Error.Message, "CHYBA");
         }
         #endregion
 

@@ -148,6 +148,8 @@ namespace CyroTo
                 workerTransform.DoWork += worker_DoWork;
 
                 LoaderBar.Visibility = Visibility.Visible;
+                // No second run starts until this one completes.
+                button3.IsEnabled = false;
                 workerTransform.RunWorkerAsync();
                 #endregion
             }
@@ -165,6 +167,7 @@ namespace CyroTo
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             LoaderBar.Visibility = Visibility.Hidden;
+            button3.IsEnabled = true;
             // Each assignment reads back the field, which is set synchronously, so the appends
             // chain even though the text box updates later.
             Notification = "Úspešne transformované súbory: " + success + "\n";
@@ -173,6 +176,9 @@ namespace CyroTo
             // s.
             Notification = Notification + "Výpočet trval: " + Math.Round((DateTime.Now - startTransform).TotalMilliseconds / 1000, 3) +"s\n\n";
             Notification = Notification + errorMessages;
+            // A file that throws stops the run, and the counts above cover only the files before it.
+            if (e.Error != null)
+                Notification = Notification + "CHYBA: transformácia sa prerušila: " + e.Error.Message + "\n";
         }
 
         #endregion
