@@ -70,21 +70,30 @@ namespace CyroTo
             Assert.Equal(@"C:\data\body_JTSK03", Helpers.folderPath(@"C:\data\body") + Helpers.getOutputPath(Helpers.fileName(@"C:\data\body"), "_JTSK03"));
         }
 
-        [Fact]
-        public void GridLoadsUnderASlovakCulture()
+        // Runs action with sk-SK, which writes ',' decimals, as the current culture.
+        static void UnderASlovakCulture(System.Action action)
         {
             CultureInfo before = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("sk-SK");
             try
             {
-                InterpolationGrid ig = new InterpolationGrid();
-                Assert.Equal(16, ig.IG.Count);
-                Assert.Equal(new Coord(0.24M, -0.16M), ig.FindCoord(new Coord(1277000, 577000)).DIFF);
+                action();
             }
             finally
             {
                 Thread.CurrentThread.CurrentCulture = before;
             }
+        }
+
+        [Fact]
+        public void GridLoadsUnderASlovakCulture()
+        {
+            UnderASlovakCulture(() =>
+            {
+                InterpolationGrid ig = new InterpolationGrid();
+                Assert.Equal(16, ig.IG.Count);
+                Assert.Equal(new Coord(0.24M, -0.16M), ig.FindCoord(new Coord(1277000, 577000)).DIFF);
+            });
         }
 
         [Fact]
@@ -97,16 +106,7 @@ namespace CyroTo
                 "1279000.00 575000.00 1279000.00 575000.00",
                 "1278000.00 577000.00 1278000.20 576999.88",
                 "1279000.00 576000.00 1279000.00 576000.00" });
-            CultureInfo before = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("sk-SK");
-            try
-            {
-                new SortInterpolationGrid(input, output);
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = before;
-            }
+            UnderASlovakCulture(() => new SortInterpolationGrid(input, output));
 
             // Descending, as InterpolationGrid.FindCoord reads it.
             Assert.Equal(new[] {
