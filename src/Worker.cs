@@ -17,12 +17,7 @@ namespace CyroTo
 				this.indexY = indexY;
 			}
 			public int indexX, indexY;
-			private Coord h;
-			public Coord coord 
-			{
-               get { return h; }
-               set { h = value; }
-            }
+			public Coord coord { get; set; }
 		}
 		private InterpolationGrid ig;
 		
@@ -155,16 +150,16 @@ namespace CyroTo
 			decimal y_ = coord.Y;
 			// A missing corner borrows the delta of a neighbour, so the weights below still add up
 			// to one.
-			Coord ltDelta = (leftDown != null) ? leftDown.DIFF :
+			Coord leftDownDelta = (leftDown != null) ? leftDown.DIFF :
 				(rightDown != null) ? rightDown.DIFF : (leftUp != null) ? leftUp.DIFF : rightUp.DIFF;
 			
-			Coord rtDelta = (rightDown != null) ? rightDown.DIFF : 
+			Coord rightDownDelta = (rightDown != null) ? rightDown.DIFF : 
 				(leftDown != null) ?  leftDown.DIFF : (rightUp != null) ? rightUp.DIFF : leftUp.DIFF;
 			
-			Coord lbDelta = (leftUp != null) ? leftUp.DIFF : 
+			Coord leftUpDelta = (leftUp != null) ? leftUp.DIFF : 
 				(rightUp != null) ? rightUp.DIFF : (leftDown != null) ? leftDown.DIFF : rightDown.DIFF;
 			
-			Coord rbDelta = (rightUp != null) ? rightUp.DIFF : 
+			Coord rightUpDelta = (rightUp != null) ? rightUp.DIFF : 
 				(leftUp != null) ? leftUp.DIFF : (rightDown != null) ? rightDown.DIFF : leftDown.DIFF;
 
 			// Missing edges are rebuilt as a known corner plus or minus 1000. -1 is reached only
@@ -188,8 +183,8 @@ namespace CyroTo
 			// Weights are the areas of the opposite sub-rectangles divided by the cell area, which
 			// is 1000 × 1000 for a full cell.
 			Coord result = 1/((xRight - xLeft)*(yUp - yDown)) *
-				(ltDelta * (xRight - x_) * (yUp - y_) + rtDelta * (x_ - xLeft) * (yUp - y_)
-				 + lbDelta * (xRight - x_) * (y_ - yDown) + rbDelta * (x_ - xLeft) * (y_ - yDown));
+				(leftDownDelta * (xRight - x_) * (yUp - y_) + rightDownDelta * (x_ - xLeft) * (yUp - y_)
+				 + leftUpDelta * (xRight - x_) * (y_ - yDown) + rightUpDelta * (x_ - xLeft) * (y_ - yDown));
 			
 			return isSTK03 ? coord + result : coord - result;
 
@@ -209,7 +204,7 @@ namespace CyroTo
 			if (input[0] == "&V")
 				return null; 	// pod obvod - nic netransformujeme
 			
-			decimal PARAM_OUT;
+			decimal value;
 			
 			decimal x = new decimal(-1), y = new decimal(-1);
 			
@@ -217,21 +212,21 @@ namespace CyroTo
 			
 			for (int i = 0; i < input.Length; i++) // prechadzanie cez rozparsovany vstup
 			{
-				string loop = input[i];
-				if (!decimal.TryParse(loop, 
+				string token = input[i];
+				if (!decimal.TryParse(token, 
 				                      System.Globalization.NumberStyles.Float, 
-				                      System.Globalization.CultureInfo.InvariantCulture.NumberFormat, out PARAM_OUT)) 
+				                      System.Globalization.CultureInfo.InvariantCulture.NumberFormat, out value)) 
 					// overenie, ci dany retazec 
 					                                // je cislo v decimal
 					continue;
 				// Only tokens with a decimal point or comma count as coordinates, so integer
 				// fields such as point numbers are skipped.
-				if (!(loop.Contains('.') || loop.Contains(',')))
+				if (!(token.Contains('.') || token.Contains(',')))
 					continue; // overuje sa aj ci je na vstupe ',' alebo '.'
 				
-				if (PARAM_OUT > 1000000) // koordinata je x
+				if (value > GlobalVars.XY_DIVIDER) // koordinata je x
 				{
-					x = PARAM_OUT;
+					x = value;
 					indexX = i;
 					if (y != new decimal(-1)) // v y uz bolo ulozene
 					{
@@ -242,7 +237,7 @@ namespace CyroTo
 				}
 				else // koordinata je y 
 				{
-					y = PARAM_OUT;
+					y = value;
 					indexY = i;
 					if (x != new decimal(-1)) // v x uz bolo ulozene
 					{
