@@ -5,23 +5,23 @@ namespace CyroTo
 	/// </summary>
 	class GridPosition
 	{
-		private Coord d;
+		private Coord stk03;
         public Coord STK03
         {
-            get { return d; }
-            set { d = value; }
+            get { return stk03; }
+            set { stk03 = value; }
         }
-		private Coord f;
+		private Coord stk;
         public Coord STK
         {
-            get { return f; }
-            set { f = value; }
+            get { return stk; }
+            set { stk = value; }
         }
-		private Coord g;
+		private Coord diff;
         public Coord DIFF
         {
-            get { return g; }
-            set { g = value; }
+            get { return diff; }
+            set { diff = value; }
         }
 		
 		public GridPosition(Coord stk03, Coord stk, Coord diff)

@@ -144,26 +144,26 @@ namespace CyroTo
         public Coord ExtrapolationDifferent(Coord coord)
         {   
             GridPosition left = null, right = null, up = null, down = null; 
-            bool isY = false, isX = false;
+            bool isX = false, isY = false;
             if (findNear(coord, false, true, out right, out left))
-                isY = true;
+                isX = true;
             else if (findNear(coord, false, false, out right, out left))
-                isY = true;
+                isX = true;
             
             if (findNear(coord, true, true, out up, out down))
-                isX = true;
+                isY = true;
             else if (findNear(coord, true, false, out up, out down))
-                isX = true; 
+                isY = true; 
 
-            if (!isY && !isX) 
+            if (!isX && !isY) 
                 return null;
 
             // The X correction runs linearly through the DIFFs of the two nodes found along X;
             // with no pair along X, the DIFF of the upper node is taken as it is.
-            decimal valY = isY ? left.DIFF.X + (right.DIFF.X - left.DIFF.X) * (coord.X - left.STK03.X) / (right.STK03.X - left.STK03.X) : up.DIFF.X;
-            decimal valX = isX ? down.DIFF.Y + (up.DIFF.Y - down.DIFF.Y) * (coord.Y - down.STK03.Y) / (up.STK03.Y - down.STK03.Y) : right.DIFF.Y;
+            decimal valX = isX ? left.DIFF.X + (right.DIFF.X - left.DIFF.X) * (coord.X - left.STK03.X) / (right.STK03.X - left.STK03.X) : up.DIFF.X;
+            decimal valY = isY ? down.DIFF.Y + (up.DIFF.Y - down.DIFF.Y) * (coord.Y - down.STK03.Y) / (up.STK03.Y - down.STK03.Y) : right.DIFF.Y;
 
-            return new Coord(valY, valX);
+            return new Coord(valX, valY);
         }
         
     }

@@ -78,12 +78,12 @@ namespace CyroTo
 		
 		public SortInterpolationGrid(string input, string output)
 		{
-			string loop; List<Line> lines = new List<Line>();
+			string text; List<Line> lines = new List<Line>();
 			using (StreamReader reader = new StreamReader(input))
 			{
-				while ((loop = reader.ReadLine()) != null)
+				while ((text = reader.ReadLine()) != null)
 				{
-					lines.Add(new Line(loop));
+					lines.Add(new Line(text));
 				}
 			}
 
@@ -102,11 +102,11 @@ namespace CyroTo
 			writer.Close();
 		}
 
-		private void swap(List<Line> buffer, int ind_, int ind__)
+		private void swap(List<Line> buffer, int first, int second)
 		{
-			Line temp = buffer[ind_];
-			buffer[ind_] = buffer[ind__];
-			buffer[ind__] = temp;
+			Line temp = buffer[first];
+			buffer[first] = buffer[second];
+			buffer[second] = temp;
 		}
 	}
 }
