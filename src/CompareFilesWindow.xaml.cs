@@ -89,7 +89,7 @@ namespace CyroTo
                 CompareStats st = new CompareStats();
                 // The average is rounded to 4 decimals and the maximum to 3 before they reach the
                 // grid.
-                st.Priemerna = Math.Round(compare.AVG_DERIVATION, 4);
+                st.Priemerna = Math.Round(compare.AVG_DEVIATION, 4);
                 st.Rovnake = compare.SAME;
                 st.Rozne = compare.DIFFERENT;
                 st.Maximum = Math.Round(compare.MAXIMUMDIFF, 3);

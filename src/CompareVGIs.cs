@@ -13,7 +13,7 @@ namespace CyroTo
 	/// </summary>
 	class CompareVGIs
 	{
-		private decimal der = 0;
+		private decimal deviationSum = 0;
 		private int count = 0;
 		private int same = 0;
 		private int different = 0;
@@ -23,12 +23,13 @@ namespace CyroTo
         private List<int> errorLines2Cm = new List<int>();
         private List<int> errorLinesMoreCm = new List<int>();
 
-		public decimal AVG_DERIVATION 
+		public decimal AVG_DEVIATION 
 		{
 			get
 			{
-				// With nothing differing, der is still 0, so returning it avoids dividing by zero.
-				return count != 0 ? der / count : der;
+				// With nothing differing, deviationSum is still 0, so returning it avoids dividing by
+				// zero.
+				return count != 0 ? deviationSum / count : deviationSum;
 			}
 		}
 
@@ -54,7 +55,7 @@ namespace CyroTo
 
 		public CompareVGIs(string firstPath, string secondPath)
 		{
-			der = 0;
+			deviationSum = 0;
             values = new List<int>(3);
             for (int i = 0; i <= 2; i++)
                 values.Add(0);
@@ -87,27 +88,27 @@ namespace CyroTo
 				if (!(line1[i].Contains('.') || line2[i].Contains('.')))
 					continue; 
 				
-				decimal PARAM1_OUT;
-				decimal PARAM2_OUT;
-				bool isDecimal1 = decimal.TryParse(line1[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture.NumberFormat, out PARAM1_OUT);
-				bool isDecimal2 = decimal.TryParse(line2[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture.NumberFormat, out PARAM2_OUT);
+				decimal value1;
+				decimal value2;
+				bool isDecimal1 = decimal.TryParse(line1[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture.NumberFormat, out value1);
+				bool isDecimal2 = decimal.TryParse(line2[i], System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture.NumberFormat, out value2);
 				
 				if (!(isDecimal1 && isDecimal2))
 					continue;
-				if (PARAM1_OUT != PARAM2_OUT)
+				if (value1 != value2)
 				{
 					different++;
-					decimal tempDiff = Math.Abs(PARAM1_OUT - PARAM2_OUT);
+					decimal tempDiff = Math.Abs(value1 - value2);
 					if (tempDiff > maxDiff)
 						maxDiff = tempDiff;
-					der += tempDiff;
+					deviationSum += tempDiff;
 					count++;
                     // Buckets by difference rounded to centimetres: 0.01 or less (a difference
                     // under 0.005 rounds to 0 and counts here), 0.02, and everything else.
-                    decimal test = decimal.Round(tempDiff, 2);
-                    if (test <= 0.01M)
+                    decimal rounded = decimal.Round(tempDiff, 2);
+                    if (rounded <= 0.01M)
                         values[0] = values[0] + 1;
-                    else if (test == 0.02M)
+                    else if (rounded == 0.02M)
                     {
                         values[1] = values[1] + 1;
                         errorLines2Cm.Add(line);

@@ -36,7 +36,7 @@ namespace CyroTo
                 Assert.Equal(5, compare.SAME);
                 Assert.Equal(5, compare.DIFFERENT);
                 Assert.Equal(0.05M, compare.MAXIMUMDIFF);
-                Assert.Equal(0.0226M, compare.AVG_DERIVATION);
+                Assert.Equal(0.0226M, compare.AVG_DEVIATION);
                 Assert.Equal(new List<int> { 2, 1, 2 }, compare.VALUES);
                 Assert.Equal(new[] { "2" }, File.ReadAllLines("2cmOdchylky.txt"));
                 Assert.Equal(new[] { "3", "7" }, File.ReadAllLines("ViacCmOdchylky.txt"));
