@@ -64,14 +64,14 @@ namespace CyroTo
             // It is bound again only when the run completes.
             resultData.Clear();
 
-            BackgroundWorker workerTransform = new BackgroundWorker();
-            workerTransform.RunWorkerCompleted += worker_RunWorkerCompleted;
-            workerTransform.DoWork += worker_DoWork;
+            BackgroundWorker workerCompare = new BackgroundWorker();
+            workerCompare.RunWorkerCompleted += worker_RunWorkerCompleted;
+            workerCompare.DoWork += worker_DoWork;
 
             progressBar.Visibility = Visibility.Visible;
             // No second run starts until this one completes.
             button3.IsEnabled = false;
-            workerTransform.RunWorkerAsync();
+            workerCompare.RunWorkerAsync();
 
 
         }
@@ -154,25 +154,25 @@ namespace CyroTo
             set { max = value; }
         }
 
-        int main;
+        int oneCm;
         public int Odchyl_1cm
         {
-            get { return main; }
-            set { main = value; }
+            get { return oneCm; }
+            set { oneCm = value; }
         }
 
-        int normal;
+        int twoCm;
         public int Odchyl_2cm
         {
-            get { return normal; }
-            set { normal = value; }
+            get { return twoCm; }
+            set { twoCm = value; }
         }
 
-        int errorMax;
+        int moreCm;
         public int Odchyl_viac_cm
         {
-            get { return errorMax; }
-            set { errorMax = value; }
+            get { return moreCm; }
+            set { moreCm = value; }
         }
 
         string path1;

@@ -25,9 +25,8 @@ namespace CyroTo
             // dispatcher, while the field is set at once so later reads see the new value.
             set
             {
-                String val = value;
-                this.Dispatcher.BeginInvoke(DispatcherPriority.Normal, (System.Action)(() => { this.notificationBox.Text = val; }));
-                notification = val;
+                this.Dispatcher.BeginInvoke(DispatcherPriority.Normal, (System.Action)(() => { this.notificationBox.Text = value; }));
+                notification = value;
                 RaisePropertyChanged(new PropertyChangedEventArgs("Notification"));
             }
         }
@@ -111,7 +110,7 @@ namespace CyroTo
                 // outputPath has no trailing separator and fileName supplies one: "C:\out" +
                 // "\a_JTSK.vgi". Index 0 means JTSK, anything else JTSK03.
                 ciel = outputPath + Helpers.getOutputPath(Helpers.fileName(input), typeOfTransform == 0 ? "_JTSK" : "_JTSK03");
-                errors = w.TransformFile(input, ciel, typeOfTransform != 0 ? false : true);
+                errors = w.TransformFile(input, ciel, typeOfTransform == 0);
                 // Repeated line numbers collapse, so each bad line is listed once.
                 errors = errors.Distinct().ToList();
                 // A file counts as successful only when no line was reported.

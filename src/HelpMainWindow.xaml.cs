@@ -17,7 +17,7 @@ namespace CyroTo
     [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
     public partial class HelpMainWindow : System.Windows.Navigation.NavigationWindow, System.Windows.Markup.IComponentConnector {
         
-        private System.Windows.Controls.Frame ff;
+        private System.Windows.Controls.Frame loadedFrame;
         
         internal System.Windows.Controls.TreeView tree;
         
@@ -32,27 +32,27 @@ namespace CyroTo
         }
         
         private void loaded(object sender, System.Windows.RoutedEventArgs e) {
-            ff = this.frame;
-            ff.Content = new CyroTo.Help.main();
+            loadedFrame = this.frame;
+            loadedFrame.Content = new CyroTo.Help.main();
         }
         
         private void HelponselectedItemChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<object> e) {
-            if (ff != null) {
+            if (loadedFrame != null) {
                 string str = ((TreeViewItem)(e.NewValue)).Tag.ToString();
                 if (str.Equals("main"))
-                    ff.Content = new CyroTo.Help.main();
+                    loadedFrame.Content = new CyroTo.Help.main();
                 else if (str.Equals("vybersuboru"))
-                    ff.Content = new CyroTo.Help.transformacia.vybersuboru();
+                    loadedFrame.Content = new CyroTo.Help.transformacia.vybersuboru();
                 else if (str.Equals("vyberpriecinka"))
-                    ff.Content = new CyroTo.Help.transformacia.vyberpriecinka();
+                    loadedFrame.Content = new CyroTo.Help.transformacia.vyberpriecinka();
                 else if (str.Equals("vybertransformacie"))
-                    ff.Content = new CyroTo.Help.transformacia.vybertransformacie();
+                    loadedFrame.Content = new CyroTo.Help.transformacia.vybertransformacie();
                 else if (str.Equals("vysledok"))
-                    ff.Content = new CyroTo.Help.transformacia.vysledok();
+                    loadedFrame.Content = new CyroTo.Help.transformacia.vysledok();
                 else if (str.Equals("poziadavky"))
-                    ff.Content = new CyroTo.Help.poziadavky();
+                    loadedFrame.Content = new CyroTo.Help.poziadavky();
                 else if (str.Equals("transformacia")) {
-                    ff.Content = new CyroTo.Help.transformacia.transformacia();
+                    loadedFrame.Content = new CyroTo.Help.transformacia.transformacia();
                     if (transfButton.IsExpanded)
                         transfButton.IsExpanded = false;
                     else
